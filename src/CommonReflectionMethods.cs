@@ -74,8 +74,8 @@ namespace GeobridgeClassLibrary
       try
       {
 
-        // Loads the menu file from CommonProperties rather than the menuPath argument.
-        menuGroup.GetType().InvokeMember(CommonInvokeMembers.MenuGroupsMethodLoad, BindingFlags.InvokeMethod, null, menuGroup, new object[] { CommonProperties.ApplicationGbContourMenuFullPath }, CultureInfo.CurrentCulture);
+        // Loads the menu file that the caller names in menuPath.
+        menuGroup.GetType().InvokeMember(CommonInvokeMembers.MenuGroupsMethodLoad, BindingFlags.InvokeMethod, null, menuGroup, new object[] { menuPath }, CultureInfo.CurrentCulture);
 
 
       }
