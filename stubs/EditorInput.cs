@@ -94,8 +94,8 @@ namespace Autodesk.AutoCAD.EditorInput
 
     /// <summary>
     /// Stands in for the user picking in the drawing: prints the prompt and reads one line of
-    /// handles (hexadecimal, in any case). Keeps the entities in the drawing whose type matches the filter's start value,
-    /// ignoring case; end of input is Esc, a line that keeps nothing is Enter.
+    /// handles, in any case. Keeps the entities in the drawing whose type matches the filter's start
+    /// value, ignoring case; end of input is Esc, a line that keeps nothing is Enter.
     /// </summary>
     public PromptSelectionResult GetSelection(PromptSelectionOptions options, SelectionFilter filter)
     {
