@@ -31,12 +31,12 @@ namespace GeobridgeClassLibrary
 
         // PICKFIRST is read after each prompt; while it is 0, single selection keeps asking until
         // the status is OK.
-        object pikbord;
+        object pickFirst;
         do
         {
 
           acSSPrompt = acEditor.GetSelection(acPsrOp, acSelFtr);
-          pikbord = Autodesk.AutoCAD.ApplicationServices.Core.Application.GetSystemVariable("PICKFIRST");
+          pickFirst = Autodesk.AutoCAD.ApplicationServices.Core.Application.GetSystemVariable("PICKFIRST");
 
           // Multiple selection gets one prompt only: OK leaves the loop, anything else returns
           // null.
@@ -52,7 +52,7 @@ namespace GeobridgeClassLibrary
             }
           }
 
-        } while (acSSPrompt.Status != PromptStatus.OK && Convert.ToInt32(pikbord, new System.Globalization.NumberFormatInfo()) == 0);
+        } while (acSSPrompt.Status != PromptStatus.OK && Convert.ToInt32(pickFirst, new System.Globalization.NumberFormatInfo()) == 0);
 
         // Callers get null for a cancelled or empty prompt, never an empty array.
         if (acSSPrompt.Status == PromptStatus.OK)
