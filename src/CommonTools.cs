@@ -30,7 +30,7 @@ namespace GeobridgeClassLibrary
         PromptSelectionResult acSSPrompt;
 
         // PICKFIRST is read after each prompt; while it is 0, single selection keeps asking until
-        // the status is OK.
+        // the status is OK or the user cancels.
         object pickFirst;
         do
         {
@@ -52,7 +52,7 @@ namespace GeobridgeClassLibrary
             }
           }
 
-        } while (acSSPrompt.Status != PromptStatus.OK && Convert.ToInt32(pickFirst, new System.Globalization.NumberFormatInfo()) == 0);
+        } while (acSSPrompt.Status != PromptStatus.OK && acSSPrompt.Status != PromptStatus.Cancel && Convert.ToInt32(pickFirst, new System.Globalization.NumberFormatInfo()) == 0);
 
         // Callers get null for a cancelled or empty prompt, never an empty array.
         if (acSSPrompt.Status == PromptStatus.OK)

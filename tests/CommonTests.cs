@@ -93,13 +93,14 @@ namespace GeobridgeClassLibrary.Tests
     }
 
     [Fact]
-    public void SingleSelectionWithPickfirst0AsksAgainAfterEsc()
+    public void SingleSelectionWithPickfirst0AsksAgainAfterEnterButNotAfterEsc()
     {
       Application.SetSystemVariable("PICKFIRST", 0);
       try
       {
-        ObjectId[] ids = Select(CommonDXF.DxfBlock, true, null, "1A 3C");
+        ObjectId[] ids = Select(CommonDXF.DxfBlock, true, "", "1A 3C");
         Assert.Equal(new[] { "3C" }, ids.Select(id => id.Handle));
+        Assert.Null(Select(CommonDXF.DxfBlock, true, null, "3C"));
       }
       finally
       {
